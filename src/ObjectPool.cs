@@ -1,0 +1,63 @@
+using System.Collections;
+using System.Collections.Generic;
+using System;
+
+public class ObjectPool<T>{
+    /// <summary>
+    /// Holds only returned objects; Dequeue creates new ones when it is empty.
+    /// </summary>
+    private Queue<T> m_objs;
+    private int m_max;
+    private Func<T> m_createFunc;
+    private Action<T> m_onDequeue;
+    private Action<T> m_onEnqueue;
+    private Action<T> m_onDestoey;
+
+    public void Init(int max, Func<T> create, Action<T> onDequeue, Action<T> onEnqueue)
+    {
+        m_objs = new Queue<T>();
+        m_max = max;
+        m_createFunc = create;
+        m_onDequeue = onDequeue;
+        m_onEnqueue = onEnqueue;
+    }
+
+    public T Dequeue()
+    {
+        if (m_objs.Count >0)
+        {
+            // Reused objects skip m_onDequeue; only newly created ones pass through it.
+            return m_objs.Dequeue();
+        }
+        if (m_createFunc == null)
+        {
+            return default(T);
+        }
+
+        T obj = m_createFunc();
+        m_onDequeue?.Invoke(obj);
+        return obj;
+    }
+
+    public void Enqueue(T obj)
+    {
+        if (obj == null)
+        {
+            return;
+        }
+        // Contains is a linear scan, but it keeps one object from being handed out twice.
+        if (m_objs.Contains(obj))
+        {
+            return;
+        }
+        // When the pool is full, the object is given to m_onDestoey instead of being stored; Init
+        // never sets m_onDestoey.
+        if (m_objs.Count >=m_max)
+        {
+            m_onDestoey?.Invoke(obj);
+            return;
+        }
+        m_onEnqueue?.Invoke(obj);
+        m_objs.Enqueue(obj);
+    }
+}
