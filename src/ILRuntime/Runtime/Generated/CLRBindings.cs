@@ -48,6 +48,13 @@ namespace ILRuntime.Runtime.Generated
             // independent of one another. The existing note asks for CLR redirections to be
             // registered first, which suggests a later registration for the same method would
             // replace a hand-written redirection.
+            FairyGUI_GTextField_Binding.Register(app);
+            ClickStar_Binding.Register(app);
+            FairyGUI_GTextInput_Binding.Register(app);
+            FairyGUI_Container_Binding.Register(app);
+            ExampleAPI_Binding.Register(app);
+            // The bindings below were generated for types of the rest of the game, which this program does not hold.
+#if GENERATED_FOR_WHOLE_GAME
             System_Collections_Generic_Queue_1_AudioSource_Binding.Register(app);
             System_Collections_Generic_List_1_AudioSource_Binding.Register(app);
             UnityEngine_GameObject_Binding.Register(app);
@@ -104,14 +111,12 @@ namespace ILRuntime.Runtime.Generated
             FairyGUI_GList_Binding.Register(app);
             FairyGUI_Controller_Binding.Register(app);
             FairyGUI_GButton_Binding.Register(app);
-            FairyGUI_GTextField_Binding.Register(app);
             FairyGUI_GLabel_Binding.Register(app);
             FairyGUI_GSlider_Binding.Register(app);
             PlaneManager_Binding.Register(app);
             FairyGUI_UIPanel_Binding.Register(app);
             FairyGUI_GLoader3D_Binding.Register(app);
             FairyGUI_Transition_Binding.Register(app);
-            ClickStar_Binding.Register(app);
             FairyGUI_StageCamera_Binding.Register(app);
             UnityEngine_Behaviour_Binding.Register(app);
             System_Action_1_UInt32_Binding.Register(app);
@@ -205,7 +210,6 @@ namespace ILRuntime.Runtime.Generated
             System_Collections_Generic_List_1_Action_Binding.Register(app);
             Utility_Binding.Register(app);
             UnityEngine_Color_Binding.Register(app);
-            FairyGUI_GTextInput_Binding.Register(app);
             FairyGUI_TypingEffect_Binding.Register(app);
             UnityEngine_SystemInfo_Binding.Register(app);
             UnityEngine_Input_Binding.Register(app);
@@ -256,7 +260,6 @@ namespace ILRuntime.Runtime.Generated
             System_Byte_Binding.Register(app);
             PlatformTool_Binding.Register(app);
             UnityEngine_Camera_Binding.Register(app);
-            FairyGUI_Container_Binding.Register(app);
             WssMgr_Binding.Register(app);
             System_Guid_Binding.Register(app);
             JEngine_AntiCheat_JString_Binding.Register(app);
@@ -269,7 +272,6 @@ namespace ILRuntime.Runtime.Generated
             JEngine_Core_Log_Binding.Register(app);
             GenericExample_1_ProjectAdapter_GenericExampleAdapter2_Binding_Adapter_Binding.Register(app);
             GenericExample_1_ILTypeInstance_Binding.Register(app);
-            ExampleAPI_Binding.Register(app);
             UnityEngine_UI_InputField_Binding.Register(app);
             UnityEngine_Events_UnityEvent_1_String_Binding.Register(app);
             UnityEngine_UI_Toggle_Binding.Register(app);
@@ -376,6 +378,7 @@ namespace ILRuntime.Runtime.Generated
             // Removing a line here leaves that type working but reflection-based. Adding a type
             // needs its generated Binding class to exist, or this file does not compile.
             FairyGUI_UIConfig_Binding.Register(app);
+#endif
         }
     }
 }
