@@ -35,9 +35,12 @@ public class MeshShadow : MonoBehaviour
         alpha *= alphaMultiplier;
         color = new Color(0.5f, 0.5f, 1, alpha);
 
-        foreach (Color c in m_mesh.mesh.colors)
+        Color[] colors = new Color[m_mesh.mesh.vertices.Length];
+        for (int i = 0; i < colors.Length; i++)
         {
+            colors[i] = color;
         }
+        m_mesh.mesh.colors = colors;
 
         // Returns to the pool 0.1 s after enabling; OnEnable restarts the timer.
         if (Time.time >= activeStart + activeTime)

@@ -26,8 +26,10 @@ public class ObjectPool<T>{
     {
         if (m_objs.Count >0)
         {
-            // Reused objects skip m_onDequeue; only newly created ones pass through it.
-            return m_objs.Dequeue();
+            // Reused objects pass through m_onDequeue, as newly created ones do.
+            T reused = m_objs.Dequeue();
+            m_onDequeue?.Invoke(reused);
+            return reused;
         }
         if (m_createFunc == null)
         {
