@@ -5,7 +5,7 @@ public class MeshFactory
     /// <summary>
     /// Builds a flat ring sector on the XZ plane, centred on +X and spanning angleDegree.
     /// </summary>
-    Mesh Create(float radius, int segments, float innerRadius, float angleDegree)
+    public Mesh Create(float radius, int segments, float innerRadius, float angleDegree)
     {
         if (segments <= 0)
         {
