@@ -98,7 +98,7 @@ public class GameConfig
         float ratio = 1920f / 1080;
         if (hwScale > ratio)
         {
-            TOP_SIZE = Mathf.Min(85, (int)((hwScale - ratio) * 1080));
+            TOP_SIZE = Mathf.Min(85, Mathf.RoundToInt((hwScale - ratio) * 1080));
         }
     }
 
