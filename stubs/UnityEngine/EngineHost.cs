@@ -64,7 +64,7 @@ namespace UnityEngine
         {
             Time.frameCount++;
             Time.time += Application.targetFrameRate > 0 ? 1f / Application.targetFrameRate : 1f / 60;
-            List<MonoBehaviour> live = FindRunning(objects);
+            List<MonoBehaviour> live = objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
             foreach (MonoBehaviour b in live.Where(b => !b.started))
             {
                 b.started = true;
@@ -103,11 +103,6 @@ namespace UnityEngine
         {
             objects.Where(go => go.transform.parent == null && !go.kept).ToList().ForEach(DestroyNow);
             scenes[index]();
-        }
-
-        static List<MonoBehaviour> FindRunning(IEnumerable<GameObject> from)
-        {
-            return from.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
         }
 
         static bool Runs(MonoBehaviour b)

@@ -9,16 +9,11 @@ namespace UnityEngine
 {
     public class Mesh : Object
     {
-        Vector3[] verticesValue = new Vector3[0];
-        int[] trianglesValue = new int[0];
-        Vector2[] uvValue = new Vector2[0];
-        Color[] colorsValue = new Color[0];
-
-        public Vector3[] vertices { get { return verticesValue; } set { verticesValue = value; } }
-        public int[] triangles { get { return trianglesValue; } set { trianglesValue = value; } }
-        public Vector2[] uv { get { return uvValue; } set { uvValue = value; } }
-        public Color[] colors { get { return colorsValue; } set { colorsValue = value; } }
-        public int vertexCount { get { return verticesValue.Length; } }
+        public Vector3[] vertices { get; set; } = new Vector3[0];
+        public int[] triangles { get; set; } = new int[0];
+        public Vector2[] uv { get; set; } = new Vector2[0];
+        public Color[] colors { get; set; } = new Color[0];
+        public int vertexCount { get { return vertices.Length; } }
 
         public void Clear()
         {

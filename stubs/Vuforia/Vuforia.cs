@@ -179,7 +179,7 @@ namespace Vuforia
 
         void Update()
         {
-            if (HitTestMode == HitTestMode.AUTOMATIC && VuforiaHost.running && VuforiaHost.GroundPoint.HasValue)
+            if (HitTestMode == HitTestMode.AUTOMATIC && VuforiaHost.GroundPoint.HasValue)
             {
                 OnAutomaticHitTest?.Invoke(new HitTestResult(VuforiaHost.GroundPoint.Value));
             }
@@ -204,8 +204,6 @@ namespace Vuforia
     /// </summary>
     public static class VuforiaHost
     {
-        internal static bool running;
-
         public static bool GroundPlaneSupported { get; set; } = true;
         public static Vector3? GroundPoint { get; set; }
 
@@ -217,19 +215,16 @@ namespace Vuforia
             VuforiaManager.Instance = new VuforiaManager();
             GroundPlaneSupported = true;
             GroundPoint = null;
-            running = false;
         }
 
         public static void Start()
         {
-            running = true;
             VuforiaARController.Instance.started?.Invoke();
             DeviceTrackerARController.Instance.trackerStarted?.Invoke();
         }
 
         public static void Pause(bool paused)
         {
-            running = !paused;
             VuforiaARController.Instance.paused?.Invoke(paused);
         }
 
