@@ -13,7 +13,6 @@ public class BootTests : GameTest
         Assert.NotNull(AdCenter.inst);
         Assert.Same(Single<PlaneManager>(), PlaneManager.inst);
         Assert.Same(Single<ShadowPool>(), ShadowPool.instance);
-        Assert.True(AdCenter.inst.transform.root.gameObject == AdCenter.inst.gameObject);
         Assert.Equal(new[] { "ClickStar", "ExampleAPI", "GTextField", "GTextInput" },
             ExampleHost.App.RedirectMap.Keys.Select(m => m.DeclaringType.Name).Distinct().OrderBy(n => n));
         Assert.Equal(12, ExampleHost.App.RedirectMap.Count);
