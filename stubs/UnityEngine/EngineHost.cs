@@ -107,7 +107,7 @@ namespace UnityEngine
 
         static bool Runs(MonoBehaviour b)
         {
-            return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject);
+            return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
         }
 
         static void DestroyNow(GameObject go)
