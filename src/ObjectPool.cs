@@ -13,13 +13,14 @@ public class ObjectPool<T>{
     private Action<T> m_onEnqueue;
     private Action<T> m_onDestoey;
 
-    public void Init(int max, Func<T> create, Action<T> onDequeue, Action<T> onEnqueue)
+    public void Init(int max, Func<T> create, Action<T> onDequeue, Action<T> onEnqueue, Action<T> onDestroy = null)
     {
         m_objs = new Queue<T>();
         m_max = max;
         m_createFunc = create;
         m_onDequeue = onDequeue;
         m_onEnqueue = onEnqueue;
+        m_onDestoey = onDestroy;
     }
 
     public T Dequeue()
@@ -52,8 +53,7 @@ public class ObjectPool<T>{
         {
             return;
         }
-        // When the pool is full, the object is given to m_onDestoey instead of being stored; Init
-        // never sets m_onDestoey.
+        // When the pool is full, the object is given to m_onDestoey instead of being stored.
         if (m_objs.Count >=m_max)
         {
             m_onDestoey?.Invoke(obj);

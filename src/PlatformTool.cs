@@ -25,6 +25,6 @@ public class PlatformTool
     /// </summary>
     public static int GetSecondsFromGMT()
     {
-        return (int)System.TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds;
+        return (int)System.TimeZoneInfo.Local.GetUtcOffset(System.DateTime.Now).TotalSeconds;
     }
 }

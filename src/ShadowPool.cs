@@ -15,7 +15,7 @@ public class ShadowPool : MonoBehaviour
     void Awake()
     {
         instance = this;
-        pool.Init(shadowCount, () => Instantiate(shadowPrefab, transform), go => go.SetActive(true), go => go.SetActive(false));
+        pool.Init(shadowCount, () => Instantiate(shadowPrefab, transform), go => go.SetActive(true), go => go.SetActive(false), go => Destroy(go));
     }
 
     public GameObject GetFromPool()

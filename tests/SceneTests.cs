@@ -55,12 +55,12 @@ public class SceneTests : GameTest
     }
 
     [Fact]
-    public void ThePoolReusesCreatesWhenEmptyAndKeepsNoMoreThanItsMax()
+    public void ThePoolReusesCreatesWhenEmptyAndDestroysWhatIsOverItsMax()
     {
         int created = 0;
         List<string> log = new List<string>();
         ObjectPool<string> pool = new ObjectPool<string>();
-        pool.Init(1, () => "new" + ++created, s => log.Add("out " + s), s => log.Add("in " + s));
+        pool.Init(1, () => "new" + ++created, s => log.Add("out " + s), s => log.Add("in " + s), s => log.Add("destroyed " + s));
 
         string first = pool.Dequeue();
         pool.Enqueue(null);
@@ -69,7 +69,7 @@ public class SceneTests : GameTest
         pool.Enqueue("other");
         Assert.Same(first, pool.Dequeue());
         Assert.Equal("new2", pool.Dequeue());
-        Assert.Equal(new[] { "out new1", "in new1", "out new1", "out new2" }, log);
+        Assert.Equal(new[] { "out new1", "in new1", "destroyed other", "out new1", "out new2" }, log);
     }
 
     [Fact]

@@ -49,9 +49,23 @@ public class ScriptBridgeTests : GameTest
     }
 
     [Fact]
-    public void PlatformToolsGiveTheZoneOffsetAndSaveNothingOffIOS()
+    public void PlatformToolsGiveTheCurrentZoneOffsetAndSaveNothingOffIOS()
     {
-        Assert.Equal((int)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds, PlatformTool.GetSecondsFromGMT());
+        // One of these two zones keeps daylight saving time on any date.
+        string zone = TimeZoneInfo.FindSystemTimeZoneById("Europe/London").IsDaylightSavingTime(DateTime.UtcNow) ? "Europe/London" : "Australia/Sydney";
+        string saved = Environment.GetEnvironmentVariable("TZ");
+        try
+        {
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
+            int offset = (int)TimeZoneInfo.FindSystemTimeZoneById(zone).GetUtcOffset(DateTime.UtcNow).TotalSeconds;
+            Assert.Equal("=> " + offset + " (reflection)", Run("script PlatformTool.GetSecondsFromGMT").Trim());
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TZ", saved);
+            TimeZoneInfo.ClearCachedData();
+        }
         Assert.Equal("=> (void) (reflection)", Run("script PlatformTool.iosSaveImageToPhotosAlbum shot.png").Trim());
     }
 }
