@@ -166,6 +166,7 @@ public class PlaneManager : MonoBehaviour
         VuforiaARController.Instance.UnregisterOnPauseCallback(OnVuforiaPaused);
         DeviceTrackerARController.Instance.UnregisterTrackerStartedCallback(OnTrackerStarted);
         DeviceTrackerARController.Instance.UnregisterDevicePoseStatusChangedCallback(OnDevicePoseStatusChanged);
+        timer?.Dispose();
     }
 
     // Called on each Update when in Ground Plane Automatic mode
@@ -450,12 +451,13 @@ public class PlaneManager : MonoBehaviour
             // The name uses year, day of year, hour, minute and second without zero padding, e.g.
             // day 45 at 09:05:07 gives "_45_9_5_7". Two shots in the same second share a name, and
             // the later one overwrites the first.
-            string name = "/ar_" + DateTime.Now.Year + "_" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Second + ".jpg";
+            string name = "/ar_" + DateTime.Now.Year + "_" + DateTime.Now.DayOfYear + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Second + ".png";
 
             File.WriteAllBytes(path + name, buffer);
             RenderTexture.active = null;
 
             Destroy(renderTexture);
+            Destroy(texture2D);
 
             ScanFile(new string[] { path + name });
         }

@@ -160,7 +160,7 @@ public class PlaneManagerTests : GameTest
         string shot = Directory.GetFiles(Path.Combine(Application.dataPath, "ARScreenShot")).Single();
         DateTime now = DateTime.Now;
         Assert.StartsWith("ar_" + now.Year + "_" + now.DayOfYear + "_", Path.GetFileName(shot));
-        Assert.EndsWith(".jpg", shot);
+        Assert.EndsWith(".png", shot);
         byte[] png = File.ReadAllBytes(shot);
         Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4));
         Assert.Equal(new byte[] { 0, 0, 4, 56, 0, 0, 7, 128 }, png.Skip(16).Take(8));
@@ -174,6 +174,6 @@ public class PlaneManagerTests : GameTest
     {
         ExampleHost.Boot("--platform", "IPhonePlayer");
         Run("script PlaneManager.inst.SaveScreenShot");
-        Assert.Single(Directory.GetFiles(Application.persistentDataPath, "ar_*.jpg"));
+        Assert.Single(Directory.GetFiles(Application.persistentDataPath, "ar_*.png"));
     }
 }
