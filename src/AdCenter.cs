@@ -19,7 +19,7 @@ public class AdCenter : MonoBehaviour
 
     void Awake()
     {
-        // The listener reaches the ad through inst, so this must run before any ad callback.
+        // The listener raises its events through inst, so this must run before any ad callback.
         m_inst = this;
         DontDestroyOnLoad(m_inst.gameObject);
     }
@@ -37,8 +37,8 @@ public class AdCenter : MonoBehaviour
     //开始观看激励视频广告
     public void WatchAd()
     {
-        // Each request replaces the previous ad component; callbacks act on inst.adObject, so they
-        // reach the newest one.
+        // Each request replaces the previous ad component; a load callback shows the ad that
+        // its listener was made for.
         if (adObject != null)
         {
             Destroy(adObject);
@@ -46,21 +46,23 @@ public class AdCenter : MonoBehaviour
         }
 
         adObject = this.gameObject.AddComponent<RewardVideoAdObject>();
-        adObject.LoadRewardVideoAd(new ADListener(), placementId);
+        adObject.LoadRewardVideoAd(new ADListener { ad = adObject }, placementId);
     }
 
     class ADListener : IRewardVideoAdListener
     {
+        public RewardVideoAdObject ad;
+
         public void OnAdLoaded()
         {
             string msg = "OnAdLoaded";
             Debug.unityLogger.Log(Constants.tagForLog, msg);
             // SetLoaded must come before ShowRewardVideoAd, which returns without showing while
             // the loaded flag is false.
-            inst.adObject.SetLoaded();
+            ad.SetLoaded();
 
             //不等回调了自动显示玩家已经点击了看广告  毕竟因为广告可能没赚也会报错
-            inst.adObject.ShowRewardVideoAd();
+            ad.ShowRewardVideoAd();
 
             inst.OnAdAction("OnAdLoaded");
         }

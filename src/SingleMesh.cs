@@ -171,6 +171,7 @@ public class SingleMesh : MonoBehaviour
         vertices[9] = new Vector3(0, 0, 1);
         vertices[10] = new Vector3(0, 1, 0);
         vertices[11] = new Vector3(0, 0, 0);
+        SetTriangleUV();
         SetTriangleOrder();
         CreateMyMesh();
     }
