@@ -11,7 +11,7 @@ public class ObjectPool<T>{
     private Func<T> m_createFunc;
     private Action<T> m_onDequeue;
     private Action<T> m_onEnqueue;
-    private Action<T> m_onDestoey;
+    private Action<T> m_onDestroy;
 
     public void Init(int max, Func<T> create, Action<T> onDequeue, Action<T> onEnqueue, Action<T> onDestroy = null)
     {
@@ -20,7 +20,7 @@ public class ObjectPool<T>{
         m_createFunc = create;
         m_onDequeue = onDequeue;
         m_onEnqueue = onEnqueue;
-        m_onDestoey = onDestroy;
+        m_onDestroy = onDestroy;
     }
 
     public T Dequeue()
@@ -53,10 +53,10 @@ public class ObjectPool<T>{
         {
             return;
         }
-        // When the pool is full, the object is given to m_onDestoey instead of being stored.
+        // When the pool is full, the object is given to m_onDestroy instead of being stored.
         if (m_objs.Count >=m_max)
         {
-            m_onDestoey?.Invoke(obj);
+            m_onDestroy?.Invoke(obj);
             return;
         }
         m_onEnqueue?.Invoke(obj);
