@@ -13,7 +13,7 @@ public class SingleMesh : MonoBehaviour
    private Vector2[] uv;
    private int[] triangles;
        
-   private void SetVertivesUV()
+   private void SetVerticesUV()
    {
        // Flat grid in the XZ plane with (segment + 1) vertices per side; segment 5 gives 36
        // vertices spaced size/5 apart.
@@ -149,7 +149,7 @@ public class SingleMesh : MonoBehaviour
     {
         // The grid reuses the shared arrays, so vertices and uv must be filled before the
         // triangles are built.
-        SetVertivesUV();
+        SetVerticesUV();
         SetTriangles();
         CreateMyMesh();
     }
@@ -224,7 +224,7 @@ public class SingleMesh : MonoBehaviour
     [ContextMenu("球")]
     private void DrawQiu()
     {
-        drawWire();
+        SetSphere();
         CreateMyMesh();
     }
     private Vector3 GetPoint(float u, float v)
@@ -236,7 +236,7 @@ public class SingleMesh : MonoBehaviour
         float r = Mathf.Cos(Mathf.PI * v);
         return new Vector3(t, s, r);
     }
-    private void drawWire()
+    private void SetSphere()
     {
         int lsSegment = 50;
         int latSegment = 50;
