@@ -10,12 +10,12 @@ public class GameConfig
         InitTopSize();
 
         //强行限制60帧开启
-        int openHGrame = 1;
+        int openHighFrame = 1;
 
         if (PlayerPrefs.HasKey("highFrame"))
-            openHGrame = PlayerPrefs.GetInt("highFrame");
+            openHighFrame = PlayerPrefs.GetInt("highFrame");
 
-        if (openHGrame > 0)
+        if (openHighFrame > 0)
             Application.targetFrameRate = 60;
         else
             Application.targetFrameRate = 30;
@@ -94,7 +94,7 @@ public class GameConfig
 
         // Example: on a 2000x1080 screen, 1.852 - 1.778 = 0.074, and × 1080 gives 80. Screens at
         // 16:9 or wider never save a value, so detection reruns next launch and TOP_SIZE reads 0.
-        float hwScale = (float)Screen.height / (float)Screen.width;
+        float hwScale = (float)Screen.height / Screen.width;
         float ratio = 1920f / 1080;
         if (hwScale > ratio)
         {
@@ -104,10 +104,10 @@ public class GameConfig
 
     static void InitBgm()
     {
-        GameObject audioSource = new GameObject();
-        GameObject.DontDestroyOnLoad(audioSource);
-        audioSource.name = "listener";
-        audioSource.AddComponent<AudioListener>();
+        GameObject listener = new GameObject();
+        GameObject.DontDestroyOnLoad(listener);
+        listener.name = "listener";
+        listener.AddComponent<AudioListener>();
 
         GameObject audio = new GameObject();
         GameObject.DontDestroyOnLoad(audio);
@@ -115,7 +115,7 @@ public class GameConfig
         var source = audio.AddComponent<AudioSource>();
 
         // [0] is the first group whose path matches "BackgroundMusic".
-        var materlGroup = (Resources.Load("Audio/SoundMixer") as UnityEngine.Audio.AudioMixer).FindMatchingGroups("BackgroundMusic");
+        var mixerGroups = (Resources.Load("Audio/SoundMixer") as UnityEngine.Audio.AudioMixer).FindMatchingGroups("BackgroundMusic");
 
         AudioClip audioClip = Resources.Load("Audio/BGM_main") as AudioClip;
 
@@ -123,7 +123,7 @@ public class GameConfig
         source.clip = audioClip;
         source.Play();
         source.loop = true;
-        source.outputAudioMixerGroup = materlGroup[0];
+        source.outputAudioMixerGroup = mixerGroups[0];
 
         float bgm = 1;
         if (PlayerPrefs.HasKey("Bgm"))
@@ -133,13 +133,13 @@ public class GameConfig
 
         if (bgm < 0)
         {
-            materlGroup[0].audioMixer.SetFloat("BackgroundEffectVolume", -999);
+            mixerGroups[0].audioMixer.SetFloat("BackgroundEffectVolume", -999);
         }
         else
         {
             // Maps the volume to decibels: 1 → 0 dB, 0.5 → -20 dB, 0 → -40 dB. A negative value
             // mutes at -999.
-            materlGroup[0].audioMixer.SetFloat("BackgroundEffectVolume", 40 * bgm - 40);
+            mixerGroups[0].audioMixer.SetFloat("BackgroundEffectVolume", 40 * bgm - 40);
         }
 
         float sound = 1;
