@@ -25,10 +25,10 @@ public class AdCenter : MonoBehaviour
     }
 
     //需要在游戏开始时进行初始化
-    public void Init(string id1, string id2)
+    public void Init(string appId, string placementId)
     {
-        appId = id1;
-        placementId = id2;
+        this.appId = appId;
+        this.placementId = placementId;
 
         //初始化广点通
         GDTSDKManager.Init(appId);
