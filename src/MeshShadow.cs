@@ -3,7 +3,7 @@ using UnityEngine;
 public class MeshShadow : MonoBehaviour
 {
 
-    private MeshFilter m_mesh;
+    private MeshFilter m_meshFilter;
 
     Color color = Color.blue;
     [Header("时间控制参数")]
@@ -17,14 +17,10 @@ public class MeshShadow : MonoBehaviour
 
     private void OnEnable()
     {
-        m_mesh = GetComponent<MeshFilter>();
+        m_meshFilter = GetComponent<MeshFilter>();
 
         // Reset on every enable, since pooled objects are reused.
         alpha = alphaOriginal;
-
-        transform.position = transform.position;
-        transform.localScale = transform.localScale;
-        transform.rotation = transform.rotation;
 
         activeStart = Time.time;
     }
@@ -35,12 +31,12 @@ public class MeshShadow : MonoBehaviour
         alpha *= alphaMultiplier;
         color = new Color(0.5f, 0.5f, 1, alpha);
 
-        Color[] colors = new Color[m_mesh.mesh.vertices.Length];
+        Color[] colors = new Color[m_meshFilter.mesh.vertices.Length];
         for (int i = 0; i < colors.Length; i++)
         {
             colors[i] = color;
         }
-        m_mesh.mesh.colors = colors;
+        m_meshFilter.mesh.colors = colors;
 
         // Returns to the pool 0.1 s after enabling; OnEnable restarts the timer.
         if (Time.time >= activeStart + activeTime)
